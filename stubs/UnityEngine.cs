@@ -22,12 +22,9 @@ namespace UnityEngine {
 			copy.transform.rotation = rotation;
 			return copy;
 		}
+		// Only GameObjects are destroyed here, with their children and components.
 		public static void Destroy(Object obj){
-			GameObject go = obj as GameObject;
-			if(go == null){
-				obj.destroyed = true;
-				return;
-			}
+			GameObject go = (GameObject)obj;
 			foreach(Transform child in go.transform){
 				Destroy(child.gameObject);
 			}
