@@ -36,6 +36,12 @@ public class powerUps_ : MonoBehaviour {
 	public Vector3[] PlayersmallVector3;
 	private float bigAndSmallAnimTimer = 0.3f;
 	private float resetTimer = 0.01f;
+	// Each team's running car size, jump, freeze and goal effect, so that a pickup stops only the
+	// effect of its own team.
+	private Coroutine[] playerMeasureRoutine = new Coroutine[2];
+	private Coroutine[] jumpRoutine = new Coroutine[2];
+	private Coroutine[] freezeRoutine = new Coroutine[2];
+	private Coroutine[] basketRoutine = new Coroutine[2];
 
 	public List<GameObject> currentPowerUpList = new List<GameObject>();
 	private string lastPowerUptype;
@@ -97,6 +103,7 @@ public class powerUps_ : MonoBehaviour {
 				// Kale_2 by more than 10 units, or the range collapses.
 				SpawnLocation = new Vector3(Random.Range(bluePota.transform.position.x+5,redPota.transform.position.x-5), Random.Range(-6f,12.5f),0);
 				lastSpawnLocation = SpawnLocation;
+				randlastSpawnLocation = 0;
 			}else{
 				SpawnLocation = new Vector3(Random.Range(bluePota.transform.position.x+5,redPota.transform.position.x-5), Random.Range(-6f,12.5f),0);
 				// Rerolls until the new spot is more than 5 units from lastSpawnLocation. The
@@ -104,6 +111,7 @@ public class powerUps_ : MonoBehaviour {
 				while(Vector3.Distance(SpawnLocation,lastSpawnLocation)<=5){
 					SpawnLocation = new Vector3(Random.Range(bluePota.transform.position.x+5,redPota.transform.position.x-5), Random.Range(-6f,12.5f),0);
 				}
+				lastSpawnLocation = SpawnLocation;
 			}
 			GameObject lastPowerUp=null;
 			// All three colour indices are advanced on every spawn, even though only the one
@@ -200,11 +208,13 @@ public class powerUps_ : MonoBehaviour {
 				// Map 1 uses a lower y bound of -4 instead of -6.
 				SpawnLocation = new Vector3(Random.Range(bluePota.transform.position.x+5,redPota.transform.position.x-5), Random.Range(-4f,12.5f),0);
 				lastSpawnLocation = SpawnLocation;
+				randlastSpawnLocation = 0;
 			}else{
 				SpawnLocation = new Vector3(Random.Range(bluePota.transform.position.x+5,redPota.transform.position.x-5), Random.Range(-4f,12.5f),0);
 				while(Vector3.Distance(SpawnLocation,lastSpawnLocation)<=5){
 					SpawnLocation = new Vector3(Random.Range(bluePota.transform.position.x+5,redPota.transform.position.x-5), Random.Range(-4f,12.5f),0);
 				}
+				lastSpawnLocation = SpawnLocation;
 			}
 			GameObject lastPowerUp=null;
 			if(randYellowLast==-1){
@@ -286,11 +296,13 @@ public class powerUps_ : MonoBehaviour {
 			if(randlastSpawnLocation==-1){
 				SpawnLocation = new Vector3(Random.Range(bluePota.transform.position.x+5,redPota.transform.position.x-5), Random.Range(-6f,12.5f),0);
 				lastSpawnLocation = SpawnLocation;
+				randlastSpawnLocation = 0;
 			}else{
 				SpawnLocation = new Vector3(Random.Range(bluePota.transform.position.x+5,redPota.transform.position.x-5), Random.Range(-6f,12.5f),0);
 				while(Vector3.Distance(SpawnLocation,lastSpawnLocation)<=5){
 					SpawnLocation = new Vector3(Random.Range(bluePota.transform.position.x+5,redPota.transform.position.x-5), Random.Range(-6f,12.5f),0);
 				}
+				lastSpawnLocation = SpawnLocation;
 			}
 			GameObject lastPowerUp=null;
 			if(randYellowLast==-1){
@@ -372,11 +384,13 @@ public class powerUps_ : MonoBehaviour {
 			if(randlastSpawnLocation==-1){
 				SpawnLocation = new Vector3(Random.Range(bluePota.transform.position.x+5,redPota.transform.position.x-5), Random.Range(-6f,12.5f),0);
 				lastSpawnLocation = SpawnLocation;
+				randlastSpawnLocation = 0;
 			}else{
 				SpawnLocation = new Vector3(Random.Range(bluePota.transform.position.x+5,redPota.transform.position.x-5), Random.Range(-6f,12.5f),0);
 				while(Vector3.Distance(SpawnLocation,lastSpawnLocation)<=5){
 					SpawnLocation = new Vector3(Random.Range(bluePota.transform.position.x+5,redPota.transform.position.x-5), Random.Range(-6f,12.5f),0);
 				}
+				lastSpawnLocation = SpawnLocation;
 			}
 			GameObject lastPowerUp=null;
 			if(randYellowLast==-1){
@@ -458,11 +472,13 @@ public class powerUps_ : MonoBehaviour {
 			if(randlastSpawnLocation==-1){
 				SpawnLocation = new Vector3(Random.Range(bluePota.transform.position.x+5,redPota.transform.position.x-5), Random.Range(-6f,12.5f),0);
 				lastSpawnLocation = SpawnLocation;
+				randlastSpawnLocation = 0;
 			}else{
 				SpawnLocation = new Vector3(Random.Range(bluePota.transform.position.x+5,redPota.transform.position.x-5), Random.Range(-6f,12.5f),0);
 				while(Vector3.Distance(SpawnLocation,lastSpawnLocation)<=5){
 					SpawnLocation = new Vector3(Random.Range(bluePota.transform.position.x+5,redPota.transform.position.x-5), Random.Range(-6f,12.5f),0);
 				}
+				lastSpawnLocation = SpawnLocation;
 			}
 			GameObject lastPowerUp=null;
 			if(randYellowLast==-1){
@@ -660,8 +676,9 @@ public class powerUps_ : MonoBehaviour {
 
 	//jump player iptal
 	public void cancelPlayer_1JumpEffect(){
-		StopCoroutine("powerUp_PlayerJumpIncrease");
-		StopCoroutine("powerUp_PlayerJumpDecrease");
+		if(jumpRoutine[1]!=null){
+			StopCoroutine(jumpRoutine[1]);
+		}
 		
 		// 12500 jump, 160 acceleration and 0.125 engine sound level are the baseline values that
 		// every jump effect returns to.
@@ -678,8 +695,9 @@ public class powerUps_ : MonoBehaviour {
 		}
 	}
 	public void cancelPlayer_2JumpEffect(){
-		StopCoroutine("powerUp_PlayerJumpIncrease");
-		StopCoroutine("powerUp_PlayerJumpDecrease");
+		if(jumpRoutine[0]!=null){
+			StopCoroutine(jumpRoutine[0]);
+		}
 		
 		m.Car_2.gameObject.GetComponent<CarController2D>().jumpForce = 12500;
 		m.Car_2.gameObject.GetComponent<CarController2D>().standardEngineSoundLevel = 0.125f;
@@ -725,16 +743,18 @@ public class powerUps_ : MonoBehaviour {
 //-----------------------PLAYER CARS-------------------
 	//big
 	public void PlayerBig(int team){
-		StopCoroutine("powerUp_PlayerBigger");
-		StopCoroutine("powerUp_PlayerSmaller");
+		if(playerMeasureRoutine[team]!=null){
+			StopCoroutine(playerMeasureRoutine[team]);
+		}
 		// The team is passed through the string overload, which takes a single argument.
-		StartCoroutine("powerUp_PlayerBigger",team);
+		playerMeasureRoutine[team] = StartCoroutine("powerUp_PlayerBigger",team);
 	}
 	//small
 	public void PlayerSmall(int team){
-		StopCoroutine("powerUp_PlayerBigger");
-		StopCoroutine("powerUp_PlayerSmaller");
-		StartCoroutine("powerUp_PlayerSmaller",team);
+		if(playerMeasureRoutine[team]!=null){
+			StopCoroutine(playerMeasureRoutine[team]);
+		}
+		playerMeasureRoutine[team] = StartCoroutine("powerUp_PlayerSmaller",team);
 	}
 	//big
 	public IEnumerator powerUp_PlayerBigger(int whichTeam){
@@ -773,27 +793,23 @@ public class powerUps_ : MonoBehaviour {
 //-----------------------PLAYER JUMP-------------------
 	//artar
 	public void PlayerJumpIncrease(int team){
-		StopCoroutine("powerUp_PlayerJumpIncrease");
-		StopCoroutine("powerUp_PlayerJumpDecrease");
-		// Clears the target car's previous jump state first, including its marker children, before
-		// the new values are applied.
+		// Clears the target car's previous jump state first, including its running effect and marker
+		// children, before the new values are applied.
 		if(team == 0){
 			cancelPlayer_2JumpEffect();
 		}else if(team == 1){
 			cancelPlayer_1JumpEffect();
 		}
-		StartCoroutine("powerUp_PlayerJumpIncrease",team);
+		jumpRoutine[team] = StartCoroutine("powerUp_PlayerJumpIncrease",team);
 	}
 	//azalir
 	public void PlayerJumpDecrease(int team){
-		StopCoroutine("powerUp_PlayerJumpIncrease");
-		StopCoroutine("powerUp_PlayerJumpDecrease");
 		if(team == 0){
 			cancelPlayer_2JumpEffect();
 		}else if(team == 1){
 			cancelPlayer_1JumpEffect();
 		}
-		StartCoroutine("powerUp_PlayerJumpDecrease",team);
+		jumpRoutine[team] = StartCoroutine("powerUp_PlayerJumpDecrease",team);
 	}
 	//artar
 	public IEnumerator powerUp_PlayerJumpIncrease(int whichTeam){
@@ -871,9 +887,11 @@ public class powerUps_ : MonoBehaviour {
 
 //-----------------------PLAYER FREEZE-------------------
 	public void PlayerFreeze(int team){
-		// A second freeze restarts the 4 s timer.
-		StopCoroutine("powerUp_PlayerFreeze");
-		StartCoroutine("powerUp_PlayerFreeze",team);
+		// A second freeze of the same car restarts its 4 s timer.
+		if(freezeRoutine[team]!=null){
+			StopCoroutine(freezeRoutine[team]);
+		}
+		freezeRoutine[team] = StartCoroutine("powerUp_PlayerFreeze",team);
 	}
 	public IEnumerator powerUp_PlayerFreeze(int whichTeam){
 		if(whichTeam == 0){
@@ -893,16 +911,18 @@ public class powerUps_ : MonoBehaviour {
 
 //-----------------------BASKET-------------------
 	public void PlayerBasketIncrease(int team){
-		// Increase and decrease share one slot, so a new basket pickup cancels the running one
-		// before it has reverted.
-		StopCoroutine("powerUp_BasketIncrease");
-		StopCoroutine("powerUp_BasketDecrease");
-		StartCoroutine("powerUp_BasketIncrease",team);
+		// Increase and decrease share one slot per goal, so a new basket pickup for the same goal
+		// replaces the running one.
+		if(basketRoutine[team]!=null){
+			StopCoroutine(basketRoutine[team]);
+		}
+		basketRoutine[team] = StartCoroutine("powerUp_BasketIncrease",team);
 	}
 	public void PlayerBasketDecrease(int team){
-		StopCoroutine("powerUp_BasketIncrease");
-		StopCoroutine("powerUp_BasketDecrease");
-		StartCoroutine("powerUp_BasketDecrease",team);
+		if(basketRoutine[team]!=null){
+			StopCoroutine(basketRoutine[team]);
+		}
+		basketRoutine[team] = StartCoroutine("powerUp_BasketDecrease",team);
 	}
 	//artar
 	public IEnumerator powerUp_BasketIncrease(int whichTeam){

@@ -118,7 +118,7 @@ namespace UnityEngine {
 	public class MonoBehaviour : Behaviour {
 		internal bool started;
 
-		class Routine {
+		class Routine : Coroutine {
 			public MonoBehaviour owner;
 			public string name;
 			public IEnumerator body;
@@ -130,20 +130,28 @@ namespace UnityEngine {
 		public static void print(object message){
 			Console.WriteLine(message);
 		}
-		public void StartCoroutine(string methodName){
-			StartCoroutine(methodName, null);
+		public Coroutine StartCoroutine(string methodName){
+			return StartCoroutine(methodName, null);
 		}
 		// Finds the named method, private too, and runs it at once up to its first yield.
-		public void StartCoroutine(string methodName, object value){
+		public Coroutine StartCoroutine(string methodName, object value){
 			MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
 			object[] args = method.GetParameters().Length == 0 ? null : new object[] { value };
 			Routine r = new Routine { owner = this, name = methodName, body = (IEnumerator)method.Invoke(this, args) };
 			routines.Add(r);
 			Step(r);
+			return r;
 		}
 		// Stops every coroutine started under that name on this behaviour.
 		public void StopCoroutine(string methodName){
 			routines.RemoveAll(r => r.owner == this && r.name == methodName);
+		}
+		// Stops that one coroutine; as in Unity, a null handle is an error.
+		public void StopCoroutine(Coroutine routine){
+			if(routine == null){
+				throw new NullReferenceException("routine is null");
+			}
+			routines.Remove((Routine)routine);
 		}
 		static void Step(Routine r){
 			if(!r.body.MoveNext()){
@@ -290,6 +298,10 @@ namespace UnityEngine {
 		public static void SetInt(string key, int value){
 			ints[key] = value;
 		}
+	}
+
+	// The handle that StartCoroutine returns.
+	public class Coroutine {
 	}
 
 	public class WaitForSeconds {

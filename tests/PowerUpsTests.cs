@@ -147,6 +147,10 @@ public class PowerUpsTests {
 		p.cancelPlayerMeasures();
 		Engine.Run(0.02f);
 		Near(V(-1f, 1f, 1f), m.Car_2.transform.localScale);
+		p.PlayerBig(1);
+		p.PlayerSmall(0);
+		Engine.Run(7.31f);
+		Near(V(1.5f, 1.5f, 1.5f), m.Car_1.transform.localScale);
 	}
 
 	[Fact]
@@ -183,6 +187,10 @@ public class PowerUpsTests {
 		p.cancelPlayer_2JumpEffect();
 		Rests(m.Car_2, true);
 		Assert.False(Shows(m.Car_2, "carPowerDown"));
+		p.PlayerJumpIncrease(1);
+		p.PlayerJumpDecrease(0);
+		Engine.Run(10.1f);
+		Rests(m.Car_1, true);
 	}
 
 	[Fact]
@@ -194,6 +202,10 @@ public class PowerUpsTests {
 		p.PlayerFreeze(0);
 		p.cancelPlayerFreeze();
 		Assert.True(m.Car_2.GetComponent<CarController2D>().enabled);
+		p.PlayerFreeze(1);
+		p.PlayerFreeze(0);
+		Engine.Run(4.1f);
+		Assert.True(m.Car_1.GetComponent<CarController2D>().enabled);
 	}
 
 	[Fact]
@@ -217,6 +229,10 @@ public class PowerUpsTests {
 		Near(V(-17.30282f, 17.30282f, 17.30282f), m.Kale_2.transform.localScale);
 		Near(V(20.9f, 1.5f, 10f), m.Kale_2.transform.localPosition);
 		Near(V(-20.9f, 1.5f, 10f), m.Kale_1.transform.localPosition);
+		p.PlayerBasketIncrease(0);
+		p.PlayerBasketDecrease(1);
+		Engine.Run(7.7f);
+		Near(V(17.30282f, 17.30282f, 17.30282f), m.Kale_1.transform.localScale);
 	}
 
 	[Fact]
