@@ -603,13 +603,13 @@ public class powerUps_ : MonoBehaviour {
 		StopCoroutine("powerUp_BasketIncrease");
 		StopCoroutine("powerUp_BasketDecrease");
 		// resetTimer/2 is 0.005 s, so the reset tweens are effectively instant.
-		GameObject.Find("RedonlyPota_").transform.DOScale(new Vector3(1f,1f,1f),resetTimer/2f);
-		GameObject.Find("RedonlyPota_").transform.DOLocalMove(new Vector3(0f,0f,0f),resetTimer/2f);
-		GameObject.Find("RedonlyPota_outparts_").transform.DOLocalMove(new Vector3(0f,0f,0f),resetTimer/2f);
+		GameObject.Find("RedonlyPota_").transform.DOScale(Vector3.one,resetTimer/2f);
+		GameObject.Find("RedonlyPota_").transform.DOLocalMove(Vector3.zero,resetTimer/2f);
+		GameObject.Find("RedonlyPota_outparts_").transform.DOLocalMove(Vector3.zero,resetTimer/2f);
 
-		GameObject.Find("BlueonlyPota_").transform.DOScale(new Vector3(1f,1f,1f),resetTimer/2f);
-		GameObject.Find("BlueonlyPota_").transform.DOLocalMove(new Vector3(0f,0f,0f),resetTimer/2f);
-		GameObject.Find("BlueonlyPota_outparts_").transform.DOLocalMove(new Vector3(0f,0f,0f),resetTimer/2f);
+		GameObject.Find("BlueonlyPota_").transform.DOScale(Vector3.one,resetTimer/2f);
+		GameObject.Find("BlueonlyPota_").transform.DOLocalMove(Vector3.zero,resetTimer/2f);
+		GameObject.Find("BlueonlyPota_outparts_").transform.DOLocalMove(Vector3.zero,resetTimer/2f);
 		
 		if(PlayerPrefs.GetInt("mapStatus_")==0){
 			// Kale_1's resting scale and local position differ per map. These values match the
