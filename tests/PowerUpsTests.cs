@@ -1,4 +1,4 @@
-// The jobs of powerUps_, each on a fresh scene built by the example, run on the stand-in's clock.
+// What powerUps_ does, each on a fresh scene built by the example, run on the stand-in's clock.
 using System;
 using System.Collections.Generic;
 using System.IO;
